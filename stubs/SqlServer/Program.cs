@@ -82,7 +82,7 @@ namespace SqlServerStandIn
 		long transactionId;
 		int packetSize = 4096;
 		readonly MemoryStream output = new MemoryStream();
-		BinaryWriter w;
+		readonly BinaryWriter w;
 
 		public Session( TcpClient client, string connectionString )
 		{
@@ -452,7 +452,7 @@ namespace SqlServerStandIn
 					DoneToken( DoneProc, 0, 0, 0 );
 				}
 			}
-			catch( Exception ex ) when( ex is SqliteException || ex is FormatException || ex is InvalidCastException || ex is OverflowException )
+			catch( Exception ex )
 			{
 				output.SetLength( 0 );
 				ErrorToken( ex.Message );

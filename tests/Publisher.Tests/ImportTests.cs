@@ -78,22 +78,6 @@ namespace Publisher.Tests
 			return counts;
 		}
 
-		static List<object> Column( string sql, params object[] values )
-		{
-			List<object> result = new List<object>();
-			using( System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection( Database.ConnectionString ) )
-			using( System.Data.SqlClient.SqlCommand command = new System.Data.SqlClient.SqlCommand( sql, connection ) )
-			{
-				for( int i = 0; i < values.Length; i++ )
-					command.Parameters.AddWithValue( "@p" + i, values[i] );
-				connection.Open();
-				using( IDataReader reader = command.ExecuteReader() )
-					while( reader.Read() )
-						result.Add( reader[0] );
-			}
-			return result;
-		}
-
 		[Fact]
 		public void ImportWritesTheBasicFilesChangesToTheDatabase()
 		{
@@ -117,11 +101,11 @@ namespace Publisher.Tests
 			Assert.Equal( "学生基本资料:新加0行,删除0行,修改1行,导入失败0行 家庭成员:新加0行,删除1行,修改0行,导入失败0行 简历:新加1行,删除0行,修改1行,导入失败0行", counts[0] );
 			Assert.Equal( new[] { "导入工作全部完成。" }, messages );
 			Assert.Equal( "学生基本资料:新加0行,删除0行,修改0行,导入失败0行 家庭成员:新加0行,删除0行,修改0行,导入失败0行 简历:新加0行,删除0行,修改0行,导入失败0行", counts[1] );
-			Assert.Equal( new object[] { "张三丰", "李四" }, Column( "SELECT Name FROM Student WHERE ClassID = @p0 ORDER BY StudentID", pupils.ClassID ) );
-			Assert.Equal( new object[] { "100080" }, Column( "SELECT Postcode FROM Student WHERE StudentID = @p0", pupils.Active ) );
-			Assert.Equal( new object[] { "第一小学", "幼儿园" }, Column( "SELECT Unit FROM Resume WHERE StudentID = @p0 ORDER BY ResumeID", pupils.Active ) );
-			Assert.Empty( Column( "SELECT Name FROM SocialRelation WHERE StudentID = @p0", pupils.Suspended ) );
-			Assert.Single( Column( "SELECT Name FROM SocialRelation WHERE StudentID = @p0", pupils.Active ) );
+			Assert.Equal( new object[] { "张三丰", "李四" }, Database.Column( "SELECT Name FROM Student WHERE ClassID = @p0 ORDER BY StudentID", pupils.ClassID ) );
+			Assert.Equal( new object[] { "100080" }, Database.Column( "SELECT Postcode FROM Student WHERE StudentID = @p0", pupils.Active ) );
+			Assert.Equal( new object[] { "第一小学", "幼儿园" }, Database.Column( "SELECT Unit FROM Resume WHERE StudentID = @p0 ORDER BY ResumeID", pupils.Active ) );
+			Assert.Empty( Database.Column( "SELECT Name FROM SocialRelation WHERE StudentID = @p0", pupils.Suspended ) );
+			Assert.Single( Database.Column( "SELECT Name FROM SocialRelation WHERE StudentID = @p0", pupils.Active ) );
 		}
 
 		[Fact]
@@ -141,9 +125,9 @@ namespace Publisher.Tests
 
 			Assert.Equal( "学生完成资料:新加0行,删除0行,修改1行,导入失败0行", counts[0] );
 			Assert.Equal( new[] { "导入工作全部完成。" }, messages );
-			Assert.Equal( new object[] { 1 }, Column( "SELECT GraduMark FROM Student WHERE StudentID = @p0 AND IsGraduated = 1 AND PromoTo = '第一中学'", pupils.Active ) );
+			Assert.Equal( new object[] { 1 }, Database.Column( "SELECT GraduMark FROM Student WHERE StudentID = @p0 AND IsGraduated = 1 AND PromoTo = '第一中学'", pupils.Active ) );
 			// The student's other columns keep what the file carried.
-			Assert.Equal( new object[] { 2 }, Column( "SELECT PEMark FROM Student WHERE StudentID = @p0", pupils.Active ) );
+			Assert.Equal( new object[] { 2 }, Database.Column( "SELECT PEMark FROM Student WHERE StudentID = @p0", pupils.Active ) );
 		}
 
 		[Fact]
@@ -166,9 +150,9 @@ namespace Publisher.Tests
 
 			Assert.Equal( "学生评价资料:新加0行,删除0行,修改0行,导入失败0行 学期总结:新加0行,删除0行,修改1行,导入失败0行 处分记录:新加0行,删除1行,修改0行,导入失败0行 奖励记录:新加1行,删除0行,修改0行,导入失败0行", counts[0] );
 			Assert.Equal( new[] { "导入工作全部完成。" }, messages );
-			Assert.Equal( new object[] { "表现良好" }, Column( "SELECT Comment FROM Summary WHERE StudentID = @p0", pupils.Suspended ) );
-			Assert.Equal( new object[] { "竞赛", "全国一等奖" }, Column( "SELECT Content FROM Award WHERE StudentID = @p0 ORDER BY AwardID", pupils.Active ) );
-			Assert.Empty( Column( "SELECT Reason FROM Punish WHERE StudentID = @p0", pupils.Active ) );
+			Assert.Equal( new object[] { "表现良好" }, Database.Column( "SELECT Comment FROM Summary WHERE StudentID = @p0", pupils.Suspended ) );
+			Assert.Equal( new object[] { "竞赛", "全国一等奖" }, Database.Column( "SELECT Content FROM Award WHERE StudentID = @p0 ORDER BY AwardID", pupils.Active ) );
+			Assert.Empty( Database.Column( "SELECT Reason FROM Punish WHERE StudentID = @p0", pupils.Active ) );
 		}
 
 		[Fact]
@@ -187,7 +171,7 @@ namespace Publisher.Tests
 
 			Assert.Equal( new[] { "导入工作已经完成，部分行无法导入，这大多是由于填写不规范或者该行在数据库中已经不存在。" }, messages );
 			Assert.EndsWith( "简历:新加0行,删除0行,修改1行,导入失败1行", counts[1] );
-			Assert.Equal( new object[] { "第二小学" }, Column( "SELECT Unit FROM Resume WHERE StudentID = @p0", pupils.Suspended ) );
+			Assert.Equal( new object[] { "第二小学" }, Database.Column( "SELECT Unit FROM Resume WHERE StudentID = @p0", pupils.Suspended ) );
 		}
 
 		[Fact]
@@ -217,7 +201,7 @@ namespace Publisher.Tests
 
 			Assert.Equal( new[] { "错误的文件格式或文件已经遭到破坏。" }, messages );
 			Assert.Equal( "修改0行", counts );
-			Assert.Equal( new object[] { DBNull.Value }, Column( "SELECT FinCode FROM Student WHERE StudentID = @p0", pupils.Active ) );
+			Assert.Equal( new object[] { DBNull.Value }, Database.Column( "SELECT FinCode FROM Student WHERE StudentID = @p0", pupils.Active ) );
 		}
 	}
 }

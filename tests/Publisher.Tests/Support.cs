@@ -56,14 +56,24 @@ namespace Publisher.Tests
 
 		public static object Scalar( string sql, params object[] values )
 		{
+			return Column( sql, values ).FirstOrDefault();
+		}
+
+		/// <summary>The first column of the rows the SQL returns; values go in as @p0, @p1 …</summary>
+		public static List<object> Column( string sql, params object[] values )
+		{
+			List<object> result = new List<object>();
 			using( SqlConnection connection = new SqlConnection( ConnectionString ) )
 			using( SqlCommand command = new SqlCommand( sql, connection ) )
 			{
 				for( int i = 0; i < values.Length; i++ )
 					command.Parameters.AddWithValue( "@p" + i, values[i] ?? DBNull.Value );
 				connection.Open();
-				return command.ExecuteScalar();
+				using( SqlDataReader reader = command.ExecuteReader() )
+					while( reader.Read() )
+						result.Add( reader[0] );
 			}
+			return result;
 		}
 
 		public static int Insert( string table, string key, string columns, params object[] values )
