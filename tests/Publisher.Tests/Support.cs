@@ -196,8 +196,6 @@ namespace Publisher.Tests
 			timer.Start();
 		}
 
-		public int Unused => handlers.Count;
-
 		public void Dispose()
 		{
 			timer.Dispose();
