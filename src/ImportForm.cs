@@ -1343,6 +1343,11 @@ namespace Publisher
                         daStuBase.ContinueUpdateOnError = true;
                         daResume.ContinueUpdateOnError = true;
                         daSocialRelation.ContinueUpdateOnError = true;
+                        // The adapters leave the written rows unaccepted. They are accepted only
+                        // after the commit, so a rollback keeps every change for the next import.
+                        daStuBase.AcceptChangesDuringUpdate = false;
+                        daResume.AcceptChangesDuringUpdate = false;
+                        daSocialRelation.AcceptChangesDuringUpdate = false;
 
                         // Only an update command is enlisted for the student table. Its rows are
                         // expected to be edits of existing students, not inserts or deletes.
@@ -1362,10 +1367,11 @@ namespace Publisher
                         daResume.Update(dsStuBase.Resume);
                         daSocialRelation.Update(dsStuBase.SocialRelation);
 
-                        // Rows that succeeded have had AcceptChanges applied by the adapter.
-                        // Refreshing after the commit therefore leaves only the failed rows
-                        // counted as added, deleted or modified.
+                        // The rows that succeeded are accepted once the commit is done.
+                        // Refreshing after that leaves only the failed rows counted as added,
+                        // deleted or modified.
                         sqlTransaction.Commit();
+                        AcceptImportedRows(dsStuBase.StudentBas, dsStuBase.Resume, dsStuBase.SocialRelation);
                         RefreshCurrentTableInfo();
                         // HasErrors is true when any row in the data set kept a RowError from the
                         // update above.
@@ -1382,10 +1388,13 @@ namespace Publisher
                     }
                     catch (Exception existing_ex)
                     {
-                        // Rollback undoes every table's writes. The in-memory rows that already
-                        // succeeded have been accepted, though, so retrying would not send them
-                        // again.
-                        sqlTransaction.Rollback();
+                        // Rollback undoes every table's writes, and the rows in memory keep their
+                        // changes for a retry. A dropped connection has ended the transaction
+                        // already, and leaves it with no Connection to roll back on.
+                        if (sqlTransaction.Connection != null)
+                        {
+                            sqlTransaction.Rollback();
+                        }
                         MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -1396,11 +1405,13 @@ namespace Publisher
                         // The graduation file writes one table through its update command only.
                         // The error handling is the same as for the basic file.
                         daStuFinish.ContinueUpdateOnError = true;
+                        daStuFinish.AcceptChangesDuringUpdate = false;
 
                         daStuFinish.UpdateCommand.Transaction = sqlTransaction;
 
                         daStuFinish.Update(dsStuFinish.StudentFin);
                         sqlTransaction.Commit();
+                        AcceptImportedRows(dsStuFinish.StudentFin);
                         RefreshCurrentTableInfo();
                         if (dsStuFinish.HasErrors)
                         {
@@ -1415,7 +1426,10 @@ namespace Publisher
                     }
                     catch (Exception existing_ex)
                     {
-                        sqlTransaction.Rollback();
+                        if (sqlTransaction.Connection != null)
+                        {
+                            sqlTransaction.Rollback();
+                        }
                         MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -1428,6 +1442,9 @@ namespace Publisher
                         daAward.ContinueUpdateOnError = true;
                         daPunish.ContinueUpdateOnError = true;
                         daSummary.ContinueUpdateOnError = true;
+                        daAward.AcceptChangesDuringUpdate = false;
+                        daPunish.AcceptChangesDuringUpdate = false;
+                        daSummary.AcceptChangesDuringUpdate = false;
 
                         daAward.UpdateCommand.Transaction = sqlTransaction;
                         daAward.DeleteCommand.Transaction = sqlTransaction;
@@ -1446,6 +1463,7 @@ namespace Publisher
                         daSummary.Update(dsStuAppraise.Summary);
 
                         sqlTransaction.Commit();
+                        AcceptImportedRows(dsStuAppraise.Award, dsStuAppraise.Punish, dsStuAppraise.Summary);
                         RefreshCurrentTableInfo();
                         if (dsStuAppraise.HasErrors)
                         {
@@ -1460,7 +1478,10 @@ namespace Publisher
                     }
                     catch (Exception existing_ex)
                     {
-                        sqlTransaction.Rollback();
+                        if (sqlTransaction.Connection != null)
+                        {
+                            sqlTransaction.Rollback();
+                        }
                         MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -1540,6 +1561,25 @@ namespace Publisher
 		#endregion
 
 		#region Method
+
+        /// <summary>
+        /// Accepts the rows that a committed import wrote. A row that failed keeps its change and
+        /// its RowError, and so stays counted.
+        /// </summary>
+        private void AcceptImportedRows(params DataTable[] tables)
+        {
+            foreach (DataTable table in tables)
+            {
+                // Backwards, because accepting a deleted row removes it from the collection.
+                for (int i = table.Rows.Count - 1; i >= 0; i--)
+                {
+                    if (!table.Rows[i].HasErrors)
+                    {
+                        table.Rows[i].AcceptChanges();
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// The item text must match the cases in TableSelect_Changed and GetCurrentTable. Index 0

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,6 +12,13 @@ namespace Publisher.Tests
 	[Collection( "Database" )]
 	public class ImportTests
 	{
+		readonly Database database;
+
+		public ImportTests( Database database )
+		{
+			this.database = database;
+		}
+
 		/// <summary>
 		/// Exports the class's file of the kind, changes it as an editor elsewhere does and writes
 		/// it back as a DiffGram.
@@ -172,6 +180,49 @@ namespace Publisher.Tests
 			Assert.Equal( new[] { "导入工作已经完成，部分行无法导入，这大多是由于填写不规范或者该行在数据库中已经不存在。" }, messages );
 			Assert.EndsWith( "简历:新加0行,删除0行,修改1行,导入失败1行", counts[1] );
 			Assert.Equal( new object[] { "第二小学" }, Database.Column( "SELECT Unit FROM Resume WHERE StudentID = @p0", pupils.Suspended ) );
+		}
+
+		[Fact]
+		public void ADroppedConnectionRollsTheImportBackAndKeepsEveryChangeInTheTool()
+		{
+			Pupils pupils = Database.NewClass( "断线班" );
+			string file = ChangedFile<dsStuBase>( pupils, 0, data =>
+			{
+				Row( data.StudentBas, "StudentID", pupils.Active )["Name"] = "张三丰";
+				Row( data.Resume, "StudentID", pupils.Active )["Unit"] = "第一小学";
+				Row( data.SocialRelation, "StudentID", pupils.Suspended ).Delete();
+			} );
+			List<string> messages = new List<string>();
+			string counts = null;
+
+			try
+			{
+				Ui.Run( () =>
+				{
+					using( ImportForm form = new ImportForm( Database.ConnectionString ) )
+					{
+						form.Show();
+						Open( form, file );
+						// The connection drops once the student and resume tables are written.
+						Ui.Get<SqlDataAdapter>( form, "daSocialRelation" ).RowUpdating += delegate { database.Stop(); };
+						using( Dialogs dialogs = new Dialogs() )
+						{
+							Ui.Click( form, "buttonUpdate" );
+							messages.AddRange( dialogs.Messages );
+						}
+						counts = Counts( form );
+					}
+				} );
+			}
+			finally
+			{
+				database.Start();
+			}
+
+			Assert.StartsWith( "导入工作未能进行。错误原因：", Assert.Single( messages ) );
+			Assert.Equal( "学生基本资料:新加0行,删除0行,修改1行,导入失败0行 家庭成员:新加0行,删除1行,修改0行,导入失败1行 简历:新加0行,删除0行,修改1行,导入失败0行", counts );
+			Assert.Equal( new object[] { "张三", "李四" }, Database.Column( "SELECT Name FROM Student WHERE ClassID = @p0 ORDER BY StudentID", pupils.ClassID ) );
+			Assert.Equal( new object[] { "实验小学" }, Database.Column( "SELECT Unit FROM Resume WHERE StudentID = @p0", pupils.Active ) );
 		}
 
 		[Fact]

@@ -22,7 +22,8 @@ namespace Publisher.Tests
 	public sealed class Database : IDisposable
 	{
 		public static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["Publisher"].ConnectionString;
-		readonly Process server;
+		readonly ProcessStartInfo start;
+		Process server;
 		/// <summary>The tests' files, under the home folder, which the folder dialog's tree shows.</summary>
 		public static readonly string Folder = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.Personal ), "publisher-tests-" + Guid.NewGuid().ToString( "N" ) );
 
@@ -35,17 +36,30 @@ namespace Publisher.Tests
 				.OrderByDescending( File.GetLastWriteTimeUtc ).First();
 			Directory.CreateDirectory( Folder );
 			string port = new SqlConnectionStringBuilder( ConnectionString ).DataSource.Split( ',' )[1];
-			server = Process.Start( new ProcessStartInfo( "dotnet",
+			start = new ProcessStartInfo( "dotnet",
 				$"\"{serverDll}\" {port} \"{Path.Combine( Folder, "test.db" )}\" \"{Path.Combine( root, "db", "Publisher.sql" )}\"" )
-			{ UseShellExecute = false, RedirectStandardOutput = true } );
+			{ UseShellExecute = false, RedirectStandardOutput = true };
+			Start();
+		}
+
+		/// <summary>Starts the stand-in, again on the same database file after Stop.</summary>
+		public void Start()
+		{
+			server = Process.Start( start );
 			Assert.StartsWith( "listening", server.StandardOutput.ReadLine() );
 		}
 
-		public void Dispose()
+		/// <summary>Stops the stand-in, which drops every open connection.</summary>
+		public void Stop()
 		{
 			SqlConnection.ClearAllPools();
 			server.Kill();
 			server.WaitForExit();
+		}
+
+		public void Dispose()
+		{
+			Stop();
 			Directory.Delete( Folder, true );
 		}
 
