@@ -40,9 +40,13 @@ namespace Publisher.Tests
 			return table.Rows.Cast<DataRow>().Single( row => row.RowState != DataRowState.Deleted && row[column].Equals( value ) );
 		}
 
-		/// <summary>Opens the file in the import tool through its open-file dialog.</summary>
+		/// <summary>
+		/// Opens the file in the import tool through its open-file dialog. The dialog starts in the
+		/// file's folder, since the folder Mono's dialog remembers from an earlier run may be gone.
+		/// </summary>
 		public static void Open( ImportForm form, string file, List<string> messages = null )
 		{
+			Ui.Get<OpenFileDialog>( form, "openFileDialog" ).InitialDirectory = Path.GetDirectoryName( file );
 			using( Dialogs dialogs = new Dialogs( Dialogs.OpenFile( file ) ) )
 			{
 				Ui.Click( form, "buttonOpenFile" );
