@@ -68,8 +68,11 @@ namespace Publisher.Tests
 			return string.Join( " ", counts );
 		}
 
-		/// <summary>Opens the file, reads the counters, presses 导入 and reads them again.</summary>
-		public static string[] Import( string file, List<string> messages )
+		/// <summary>
+		/// Opens the file, reads the counters, does what the test asks of the open tool, presses 导入
+		/// and reads the counters again.
+		/// </summary>
+		public static string[] Import( string file, List<string> messages, Action<ImportForm> beforeImport = null )
 		{
 			string[] counts = new string[2];
 			Ui.Run( () =>
@@ -79,6 +82,7 @@ namespace Publisher.Tests
 					form.Show();
 					Open( form, file, messages );
 					counts[0] = Counts( form );
+					beforeImport?.Invoke( form );
 					using( Dialogs dialogs = new Dialogs() )
 					{
 						Ui.Click( form, "buttonUpdate" );
@@ -197,26 +201,13 @@ namespace Publisher.Tests
 				Row( data.SocialRelation, "StudentID", pupils.Suspended ).Delete();
 			} );
 			List<string> messages = new List<string>();
-			string counts = null;
+			string[] counts;
 
 			try
 			{
-				Ui.Run( () =>
-				{
-					using( ImportForm form = new ImportForm( Database.ConnectionString ) )
-					{
-						form.Show();
-						Open( form, file );
-						// The connection drops once the student and resume tables are written.
-						Ui.Get<SqlDataAdapter>( form, "daSocialRelation" ).RowUpdating += delegate { database.Stop(); };
-						using( Dialogs dialogs = new Dialogs() )
-						{
-							Ui.Click( form, "buttonUpdate" );
-							messages.AddRange( dialogs.Messages );
-						}
-						counts = Counts( form );
-					}
-				} );
+				// The connection drops once the student and resume tables are written.
+				counts = Import( file, messages, form =>
+					Ui.Get<SqlDataAdapter>( form, "daSocialRelation" ).RowUpdating += delegate { database.Stop(); } );
 			}
 			finally
 			{
@@ -224,7 +215,7 @@ namespace Publisher.Tests
 			}
 
 			Assert.StartsWith( "导入工作未能进行。错误原因：", Assert.Single( messages ) );
-			Assert.Equal( "学生基本资料:新加0行,删除0行,修改1行,导入失败0行 家庭成员:新加0行,删除1行,修改0行,导入失败1行 简历:新加0行,删除0行,修改1行,导入失败0行", counts );
+			Assert.Equal( "学生基本资料:新加0行,删除0行,修改1行,导入失败0行 家庭成员:新加0行,删除1行,修改0行,导入失败1行 简历:新加0行,删除0行,修改1行,导入失败0行", counts[1] );
 			Assert.Equal( new object[] { "张三", "李四" }, Database.Column( "SELECT Name FROM Student WHERE ClassID = @p0 ORDER BY StudentID", pupils.ClassID ) );
 			Assert.Equal( new object[] { "实验小学" }, Database.Column( "SELECT Unit FROM Resume WHERE StudentID = @p0", pupils.Active ) );
 		}
