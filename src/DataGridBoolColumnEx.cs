@@ -12,7 +12,7 @@ namespace Publisher
 	public class DataGridBoolColumnEx : DataGridBoolColumn
 	{
 		public Brush BackBrushModified { get; set; }
-		public Brush BackBrushInstered { get; set; }
+		public Brush BackBrushInserted { get; set; }
 		public Brush BackBrushDeleted { get; set; }
 		public Brush ForeBrushDifferent { get; set; }
 		public Brush BackBrushDifferent { get; set; }
@@ -33,7 +33,7 @@ namespace Publisher
 				firstPaint = false;
 				Abort( 0 );
 			}
-			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInstered,
+			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInserted,
 				BackBrushDeleted, ForeBrushDifferent, BackBrushDifferent, ref backBrush, ref foreBrush );
 			base.Paint( g, bounds, source, rowNum, backBrush, foreBrush, alignToRight );
 		}

@@ -21,7 +21,7 @@ namespace Publisher
 		public string ValueMember { get; set; }
 
 		public Brush BackBrushModified { get; set; }
-		public Brush BackBrushInstered { get; set; }
+		public Brush BackBrushInserted { get; set; }
 		public Brush BackBrushDeleted { get; set; }
 		public Brush ForeBrushDifferent { get; set; }
 		public Brush BackBrushDifferent { get; set; }
@@ -131,7 +131,7 @@ namespace Publisher
 		protected override void Paint( Graphics g, Rectangle bounds, CurrencyManager source, int rowNum,
 			Brush backBrush, Brush foreBrush, bool alignToRight )
 		{
-			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInstered,
+			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInserted,
 				BackBrushDeleted, ForeBrushDifferent, BackBrushDifferent, ref backBrush, ref foreBrush );
 			g.FillRectangle( backBrush, bounds );
 			if( DataGridTableStyle.GridLineStyle == DataGridLineStyle.Solid )

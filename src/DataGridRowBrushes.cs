@@ -12,12 +12,12 @@ namespace Publisher
 	internal static class DataGridRowBrushes
 	{
 		/// <summary>
-		/// Added rows take instered, deleted rows deleted and modified rows modified as their back
+		/// Added rows take inserted, deleted rows deleted and modified rows modified as their back
 		/// brush; in a modified row a cell whose current value differs from its original one takes
 		/// foreDifferent on backDifferent. Unchanged rows, and brushes left unset, keep the grid's.
 		/// </summary>
 		public static void Choose( CurrencyManager source, int rowNum, string columnName,
-			Brush modified, Brush instered, Brush deleted, Brush foreDifferent, Brush backDifferent,
+			Brush modified, Brush inserted, Brush deleted, Brush foreDifferent, Brush backDifferent,
 			ref Brush backBrush, ref Brush foreBrush )
 		{
 			DataRowView rowView = source.List[rowNum] as DataRowView;
@@ -28,7 +28,7 @@ namespace Publisher
 			switch( row.RowState )
 			{
 				case DataRowState.Added:
-					back = instered;
+					back = inserted;
 					break;
 				case DataRowState.Deleted:
 					back = deleted;

@@ -12,7 +12,7 @@ namespace Publisher
 	public class DataGridTextBoxColumnEx : DataGridTextBoxColumn
 	{
 		public Brush BackBrushModified { get; set; }
-		public Brush BackBrushInstered { get; set; }
+		public Brush BackBrushInserted { get; set; }
 		public Brush BackBrushDeleted { get; set; }
 		public Brush ForeBrushDifferent { get; set; }
 		public Brush BackBrushDifferent { get; set; }
@@ -24,7 +24,7 @@ namespace Publisher
 		protected override void Paint( Graphics g, Rectangle bounds, CurrencyManager source, int rowNum,
 			Brush backBrush, Brush foreBrush, bool alignToRight )
 		{
-			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInstered,
+			DataGridRowBrushes.Choose( source, rowNum, MappingName, BackBrushModified, BackBrushInserted,
 				BackBrushDeleted, ForeBrushDifferent, BackBrushDifferent, ref backBrush, ref foreBrush );
 			base.Paint( g, bounds, source, rowNum, backBrush, foreBrush, alignToRight );
 		}

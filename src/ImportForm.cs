@@ -79,7 +79,7 @@ namespace Publisher
 
         private Brush backbrushModified;
         private Brush backbrushDeleted;
-        private Brush backbrushInstered;
+        private Brush backbrushInserted;
         private Brush forebrushDifferent;
         private Brush backbrushDifferent;
 
@@ -122,7 +122,7 @@ namespace Publisher
                 // they are released only here, once the grid is going away.
                 backbrushModified?.Dispose();
                 backbrushDeleted?.Dispose();
-                backbrushInstered?.Dispose();
+                backbrushInserted?.Dispose();
                 forebrushDifferent?.Dispose();
                 backbrushDifferent?.Dispose();
                 components?.Dispose();
@@ -359,7 +359,7 @@ namespace Publisher
             // SetDiffBrush copy the brush references into each column.
             backbrushModified = new SolidBrush(Color.Bisque);
             backbrushDeleted = new SolidBrush(Color.LightBlue);
-            backbrushInstered = new SolidBrush(Color.LightGreen);
+            backbrushInserted = new SolidBrush(Color.LightGreen);
             forebrushDifferent = new SolidBrush(Color.White);
             backbrushDifferent = new SolidBrush(Color.LightCoral);
 
@@ -1248,21 +1248,21 @@ namespace Publisher
         private void SetBackBrush(DataGridBoolColumnEx col)
         {
             col.BackBrushModified = this.backbrushModified;
-            col.BackBrushInstered = this.backbrushInstered;
+            col.BackBrushInserted = this.backbrushInserted;
             col.BackBrushDeleted = this.backbrushDeleted;
         }
 
         private void SetBackBrush(DataGridTextBoxColumnEx col)
         {
             col.BackBrushModified = this.backbrushModified;
-            col.BackBrushInstered = this.backbrushInstered;
+            col.BackBrushInserted = this.backbrushInserted;
             col.BackBrushDeleted = this.backbrushDeleted;
         }
 
         private void SetBackBrush(DataGridComboBoxColumnStyleEx col)
         {
             col.BackBrushModified = this.backbrushModified;
-            col.BackBrushInstered = this.backbrushInstered;
+            col.BackBrushInserted = this.backbrushInserted;
             col.BackBrushDeleted = this.backbrushDeleted;
         }
 
