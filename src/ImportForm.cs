@@ -1386,7 +1386,7 @@ namespace Publisher
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
-                    catch (Exception existing_ex)
+                    catch (Exception ex)
                     {
                         // Rollback undoes every table's writes, and the rows in memory keep their
                         // changes for a retry. A dropped connection has ended the transaction
@@ -1395,7 +1395,7 @@ namespace Publisher
                         {
                             sqlTransaction.Rollback();
                         }
-                        MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
+                        MessageBox.Show("导入工作未能进行。错误原因：" + ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     break;
@@ -1424,13 +1424,13 @@ namespace Publisher
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
-                    catch (Exception existing_ex)
+                    catch (Exception ex)
                     {
                         if (sqlTransaction.Connection != null)
                         {
                             sqlTransaction.Rollback();
                         }
-                        MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
+                        MessageBox.Show("导入工作未能进行。错误原因：" + ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     break;
@@ -1476,13 +1476,13 @@ namespace Publisher
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
-                    catch (Exception existing_ex)
+                    catch (Exception ex)
                     {
                         if (sqlTransaction.Connection != null)
                         {
                             sqlTransaction.Rollback();
                         }
-                        MessageBox.Show("导入工作未能进行。错误原因：" + existing_ex.Message,
+                        MessageBox.Show("导入工作未能进行。错误原因：" + ex.Message,
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     break;
