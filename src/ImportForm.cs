@@ -1507,13 +1507,13 @@ namespace Publisher
                     switch (currentSelect)
                     {	
                         case "学生基本资料":
-                            RefreshTableInfo((DataTable)dsStuBase.StudentBas);
+                            RefreshTableInfo(dsStuBase.StudentBas);
                             break;
                         case "家庭成员":
-                            RefreshTableInfo((DataTable)dsStuBase.SocialRelation);
+                            RefreshTableInfo(dsStuBase.SocialRelation);
                             break;
                         case "简历":
-                            RefreshTableInfo((DataTable)dsStuBase.Resume);
+                            RefreshTableInfo(dsStuBase.Resume);
                             break;
                         default:
                             break;
@@ -1523,7 +1523,7 @@ namespace Publisher
                     switch (currentSelect)
                     {
                         case "学生完成资料":
-                            RefreshTableInfo((DataTable)dsStuFinish.StudentFin);
+                            RefreshTableInfo(dsStuFinish.StudentFin);
                             break;
                         default:
                             break;
@@ -1533,16 +1533,16 @@ namespace Publisher
                     switch (currentSelect)
                     {
                         case "学生评价资料":
-                            RefreshTableInfo((DataTable)dsStuAppraise.StudentApp);
+                            RefreshTableInfo(dsStuAppraise.StudentApp);
                             break;
                         case "学期总结":
-                            RefreshTableInfo((DataTable)dsStuAppraise.Summary);
+                            RefreshTableInfo(dsStuAppraise.Summary);
                             break;
                         case "处分记录":
-                            RefreshTableInfo((DataTable)dsStuAppraise.Punish);
+                            RefreshTableInfo(dsStuAppraise.Punish);
                             break;
                         case "奖励记录":
-                            RefreshTableInfo((DataTable)dsStuAppraise.Award);
+                            RefreshTableInfo(dsStuAppraise.Award);
                             break;
                         default:
                             break;
